@@ -14,6 +14,8 @@ namespace TableStructureCompare
         public SelectForm()
         {
             InitializeComponent();
+            this.Text = Resource.SelectTable;
+            this.groupBoxSelect.Text = Resource.SelectTables;
         }
         
         public string Prompt
@@ -81,13 +83,11 @@ namespace TableStructureCompare
         }
 
         /// <summary>
-        /// Load runs when the dialog is shown, so these resource texts replace any Prompt set
-        /// beforehand.
+        /// Load runs when the dialog is shown and sets the button texts; the default captions are
+        /// set in the constructor, so a Prompt set beforehand stands.
         /// </summary>
         private void SelectForm_Load(object sender, EventArgs e)
         {
-            this.Text = Resource.SelectTable;
-            this.groupBoxSelect.Text = Resource.SelectTables;
             this.okBtn.Text = Resource.OKStr;
             this.cancelBtn.Text = Resource.CancelStr;
         }

@@ -107,11 +107,17 @@ namespace TableStructureCompare.Tests
             }
         }
 
-        [Fact]
-        public void CaptionsComeFromTheResources()
+        [Theory]
+        [InlineData(null, "Select Table", "Select Tables")]
+        [InlineData("Copy fields to", "Copy fields to", "Copy fields to")]
+        public void CaptionsShowThePromptElseTheResources(string prompt, string title, string group)
         {
             using (SelectForm form = new SelectForm())
             {
+                if (prompt != null)
+                {
+                    form.Prompt = prompt;
+                }
                 string[] captions = null;
                 Show(form, f =>
                 {
@@ -122,7 +128,8 @@ namespace TableStructureCompare.Tests
                     };
                     f.Close();
                 });
-                Assert.Equal(new[] { "Select Table", "Select Tables", "OK", "Cancel" }, captions);
+                Assert.Equal(new[] { title, group, "OK", "Cancel" }, captions);
+                Assert.Equal(title, form.Prompt);
             }
         }
     }
